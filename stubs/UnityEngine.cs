@@ -103,9 +103,7 @@ public struct Vector3 {
 	public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 	public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
-	public static Vector3 Normalize(Vector3 value) {
-		return value * (1 / MathF.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z));
-	}
+	public static Vector3 Normalize(Vector3 value) => value * (1 / MathF.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z));
 
 	public override string ToString() => string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
 }
