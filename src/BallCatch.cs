@@ -50,7 +50,7 @@ public class BallCatch : MonoBehaviour{
 	}
 
 	void ScopeEffect(Vector3 position){
-		GameObject effectobj=Instantiate (Scope, position, Quaternion.identity)as GameObject;
+		GameObject effectobj=Instantiate (Scope, position, Quaternion.identity);
 		effectobj.transform.parent=Henkaobj.transform;
 		Destroy (effectobj, 2);
 	}

@@ -17,7 +17,7 @@ public class Onclick_Endlist : MonoBehaviour
 
         GetComponent<AudioSource>().Play();
 
-        EndClone = (GameObject)Instantiate(
+        EndClone = Instantiate(
         EndPrefab,
         new Vector3 (EndPrefab.transform.position.x, EndPrefab.transform.position.y, EndPrefab.transform.position.z),
         Quaternion.identity

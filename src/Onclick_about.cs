@@ -17,7 +17,7 @@ public class Onclick_about : MonoBehaviour
 
         GetComponent<AudioSource>().Play();
 
-        AboutClone = (GameObject)Instantiate(
+        AboutClone = Instantiate(
         AboutPrefab,
         new Vector3(AboutPrefab.transform.position.x, AboutPrefab.transform.position.y, AboutPrefab.transform.position.z),
         Quaternion.identity
