@@ -19,7 +19,7 @@ public class Onclick_Endlist : MonoBehaviour
 
         EndClone = Instantiate(
         EndPrefab,
-        new Vector3 (EndPrefab.transform.position.x, EndPrefab.transform.position.y, EndPrefab.transform.position.z),
+        EndPrefab.transform.position,
         Quaternion.identity
         );
         EndClone.layer = 0;

@@ -19,7 +19,7 @@ public class Onclick_about : MonoBehaviour
 
         AboutClone = Instantiate(
         AboutPrefab,
-        new Vector3(AboutPrefab.transform.position.x, AboutPrefab.transform.position.y, AboutPrefab.transform.position.z),
+        AboutPrefab.transform.position,
         Quaternion.identity
         );
 
