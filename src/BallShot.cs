@@ -9,7 +9,7 @@ public class BallShot : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        transform.Rotate(300*Time.deltaTime, 300*Time.deltaTime, 0*Time.deltaTime);
+        transform.Rotate(300*Time.deltaTime, 300*Time.deltaTime, 0);
     }
 
     public void IsShot(float SP, Vector3 POS)
